@@ -14,7 +14,7 @@ Engine.Frame(0.02f);
 // Click to the left, toward the left doorway.
 Input.mousePosition = new Vector3(-12, 0, 0);
 Input.buttonUp = 0;
-for (int i = 0; i < 5; i++) Engine.Frame(0.02f);
+for (int i = 0; i < 125; i++) Engine.Frame(0.02f);
 Debug.Log("Player at " + player.transform.position);
 
 player.SendMessage("OnCollisionEnter", new Collision { gameObject = player.leftDoorwayCollS });

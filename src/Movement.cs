@@ -33,9 +33,9 @@ public class Movement : MonoBehaviour {
 		if(rigidbody.velocity.magnitude>0)
 			Debug.Log("testttarget") ;
 		if(canMove){
-			// MoveTowards covers at most speed units per frame, so pace depends on frame rate;
+			// MoveTowards covers at most speed units a second, whatever the frame rate;
 			// with target equal to the current position at start, the player stays put.
-			transform.position = Vector3.MoveTowards(transform.position, target, speed);
+			transform.position = Vector3.MoveTowards(transform.position, target, speed * Time.deltaTime);
 			if(Input.GetMouseButtonUp(0)){
 				Debug.Log ("movement test");
 				RaycastHit hit;

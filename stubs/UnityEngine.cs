@@ -29,6 +29,7 @@ namespace UnityEngine
 	public class Collision { public GameObject gameObject; }
 	public struct Ray { public Vector3 origin; }
 	public struct RaycastHit { public Vector3 point; }
+	public static class Time { public static float deltaTime; }
 	public static class Screen { public static bool showCursor; }
 	public static class Debug { public static void Log(object message) { Console.WriteLine(message); } }
 
@@ -111,6 +112,7 @@ namespace UnityEngine
 		public static void Frame(float deltaTime)
 		{
 			time += deltaTime;
+			Time.deltaTime = deltaTime;
 			foreach (GameObject o in objects.ToArray())
 			{
 				if (!o.started) { o.started = true; o.SendMessage("Start"); }

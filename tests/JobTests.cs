@@ -51,7 +51,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void ClickMovesPlayerInItsOwnPlaneAtSpeedPerFrame()
+	public void ClickMovesPlayerInItsOwnPlaneAtSpeedPerSecond()
 	{
 		Movement player = Player();
 		player.transform.position = new Vector3(7, 4, 0);
@@ -60,8 +60,8 @@ public class JobTests
 		Input.mousePosition = new Vector3(30, 4, 0);
 		Input.buttonUp = 0;
 		Engine.Frame(1);
-		Engine.Frame(1);
-		Assert.Equal(new Vector3(7, 4, 5), player.transform.position);
+		Engine.Frame(0.5f);
+		Assert.Equal(new Vector3(7, 4, 2.5f), player.transform.position);
 	}
 
 	[Theory]
