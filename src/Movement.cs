@@ -53,16 +53,16 @@ public class Movement : MonoBehaviour {
 	/* Check if player has made contact with any
 	 * collectibles or switches.
 	 * 
-	 *@param s - An object of any other game object
+	 *@param other - An object of any other game object
 	 * with a collider that the player is touching.
 	 */
-	void OnCollisionEnter(Collision s){
+	void OnCollisionEnter(Collision other){
 		// The battery is checked before the doorways; LoadLevel takes effect after this frame, so
 		// a doorway match in the same call also runs.
-		if (s.gameObject == batteryRed.gameObject){
+		if (other.gameObject == batteryRed.gameObject){
 			Application.LoadLevel("Level3");
 		}
-		if(s.gameObject == leftDoorwayCollS.gameObject){
+		if(other.gameObject == leftDoorwayCollS.gameObject){
 			checkDoorway = "left";
 			// Room links: left and right pair 1 with 2 and 4, front and back pair 1 with 3 and 5,
 			// and left and right also pair 5 with 6.
@@ -73,7 +73,7 @@ public class Movement : MonoBehaviour {
 			if(checkLevel=="P&CLevel6")
 				Application.LoadLevel("P&CLevel5");
 		}
-		if(s.gameObject == rightDoorwayCollS.gameObject){
+		if(other.gameObject == rightDoorwayCollS.gameObject){
 			checkDoorway = "right";
 			if(checkLevel=="P&CLevel1")
 				Application.LoadLevel("P&CLevel4");
@@ -82,14 +82,14 @@ public class Movement : MonoBehaviour {
 			if(checkLevel=="P&CLevel5")
 				Application.LoadLevel("P&CLevel6");
 		}
-		if(s.gameObject == frontDoorwayCollS.gameObject){
+		if(other.gameObject == frontDoorwayCollS.gameObject){
 			checkDoorway = "front";
 			if(checkLevel=="P&CLevel1")
 				Application.LoadLevel("P&CLevel3");
 			if(checkLevel=="P&CLevel5")
 				Application.LoadLevel("P&CLevel1");
 		}
-		if(s.gameObject == backDoorwayCollS.gameObject){
+		if(other.gameObject == backDoorwayCollS.gameObject){
 			checkDoorway = "back";
 			if(checkLevel=="P&CLevel1")
 				Application.LoadLevel("P&CLevel5");
